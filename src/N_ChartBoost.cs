@@ -26,7 +26,10 @@ public class N_ChartBoost : IAds
 
     public void ini()
     {
-
+        Chartboost.didCacheInterstitial += delegate(CBLocation location)
+        {
+            hasAd = true;
+        };
     }
 
 

@@ -11,6 +11,9 @@ public class crosspromobanner : MonoBehaviour
 
     AdModel model;
 
+    // The studio's promo feed; a run can point it at another address.
+    public string feedUrl = "https://promo-feed.example/scrape/data";
+
     void Start()
     {
         setKids(false);
@@ -20,7 +23,7 @@ public class crosspromobanner : MonoBehaviour
 
     IEnumerator LoadPost() {
 
-        WWW www = new WWW("https://promo-feed.example/scrape/data");
+        WWW www = new WWW(feedUrl);
 
 
         yield return www;

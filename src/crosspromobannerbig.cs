@@ -13,6 +13,9 @@ public class crosspromobannerbig : MonoBehaviour
 
         AdModel model;
 
+    // The studio's promo feed; a run can point it at another address.
+    public string feedUrl = "https://promo-feed.example/scrape/data";
+
     void Start()
     {
         setKids(false);
@@ -22,7 +25,7 @@ public class crosspromobannerbig : MonoBehaviour
 
     IEnumerator LoadPost() {
 
-        WWW www = new WWW("https://promo-feed.example/scrape/data");
+        WWW www = new WWW(feedUrl);
 
 
         yield return www;

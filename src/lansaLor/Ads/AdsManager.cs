@@ -26,6 +26,14 @@ namespace lansaLor.Ads
         Coins, Increase_Limit, Clear_Colors, Grenade
     }
 
+    /// <summary>
+    /// The store platform the game is built for.
+    /// </summary>
+    public enum PlatformType
+    {
+        Android, iOS
+    }
+
     public enum RewardedVideoResult
     {
         Completed, Skipped, Failed

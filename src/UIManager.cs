@@ -242,9 +242,8 @@ public class UIManager : MonoBehaviour
     {
         currentLevel = lvl;
         print(PlayerPrefs.GetInt("TotalLevels") + "Current Level");
-        // lvl is zero-based while TotalLevels is a count, so an index equal to TotalLevels also
-        // takes this branch. For example, with TotalLevels 3, lvl 3 passes.
-        if (lvl <= PlayerPrefs.GetInt("TotalLevels"))
+        // lvl is zero-based while TotalLevels is a count, so the unlocked indexes are below it.
+        if (lvl < PlayerPrefs.GetInt("TotalLevels"))
         {
             PlayerPrefs.SetInt("SelectedLevel", lvl);
             levelDescription = GameData.Instance.getSelectedLevel(0, lvl).getObjective();

@@ -128,12 +128,12 @@ public class MenuTests
     }
 
     [Fact]
-    public void SelectLevel_above_the_unlocked_levels_is_refused_and_keeps_the_start_panel_hidden()
+    public void SelectLevel_of_the_first_locked_level_is_refused_and_keeps_the_start_panel_hidden()
     {
         MenuScene scene = MenuScene.Build();
         Engine.Settle();
 
-        scene.ui.SelectLevel(5);
+        scene.ui.SelectLevel(1);
         Engine.Settle();
 
         Assert.Equal(Refusal, scene.ui.DescriptionTxt.text);

@@ -40,7 +40,7 @@ public class AdsManagerTests
     }
 
     [Fact]
-    public void Dialogue_box_and_loading_copies_go_under_the_canvas_given()
+    public void Dialogue_box_and_loading_copies_go_under_the_canvas_given_and_the_scene_named_loads()
     {
         MenuScene scene = MenuScene.Build();
         GameObject canvas = new GameObject("GameCanvas");
@@ -51,6 +51,8 @@ public class AdsManagerTests
 
         Assert.Equal(new[] { "DialogueBox(Clone)", "Loading(Clone)" },
             Enumerable.Range(0, canvas.transform.childCount).Select(i => canvas.transform.GetChild(i).gameObject.name));
+        Engine.Settle();
+        Assert.Equal("Loading 1", Engine.SceneName);
     }
 
     [Fact]

@@ -3,6 +3,7 @@ using System.Collections;
 using System.Collections.Generic;
 using UnityEngine;
 using UnityEngine.UI;
+using UnityEngine.SceneManagement;
 
 
 
@@ -363,6 +364,7 @@ namespace lansaLor.Ads
 
                 GameObject GC = (GameObject)Instantiate(loadingPrefab);
                 GC.transform.SetParent(CanvasObj.transform, false);
+                SceneManager.LoadScene(sceneName);
 
         }
 

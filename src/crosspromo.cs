@@ -12,9 +12,9 @@ public class crosspromo : MonoBehaviour
 
  		string message = "q";
 
-		var pluginClass = new AndroidJavaClass("network.cusomeads.com.customads.AndrodiUnityBrigde");
-		var activityClass = new AndroidJavaClass("com.unity3d.player.UnityPlayer");
-	  	var activityContext = activityClass.GetStatic<AndroidJavaObject>("currentActivity");
+		using var pluginClass = new AndroidJavaClass("network.cusomeads.com.customads.AndrodiUnityBrigde");
+		using var activityClass = new AndroidJavaClass("com.unity3d.player.UnityPlayer");
+	  	using var activityContext = activityClass.GetStatic<AndroidJavaObject>("currentActivity");
         pluginClass.CallStatic("Call", activityContext, message);
 
     }
@@ -27,9 +27,9 @@ public class crosspromo : MonoBehaviour
 
         string message = name;
 
-        var pluginClass = new AndroidJavaClass("network.cusomeads.com.customads.AndrodiUnityBrigde");
-        var activityClass = new AndroidJavaClass("com.unity3d.player.UnityPlayer");
-        var activityContext = activityClass.GetStatic<AndroidJavaObject>("currentActivity");
+        using var pluginClass = new AndroidJavaClass("network.cusomeads.com.customads.AndrodiUnityBrigde");
+        using var activityClass = new AndroidJavaClass("com.unity3d.player.UnityPlayer");
+        using var activityContext = activityClass.GetStatic<AndroidJavaObject>("currentActivity");
         pluginClass.CallStatic("LogEvent", activityContext, message);
 
 

@@ -23,7 +23,7 @@ public class crosspromobanner : MonoBehaviour
 
     IEnumerator LoadPost() {
 
-        WWW www = new WWW(feedUrl);
+        using WWW www = new WWW(feedUrl);
 
 
         yield return www;

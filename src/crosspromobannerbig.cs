@@ -25,7 +25,7 @@ public class crosspromobannerbig : MonoBehaviour
 
     IEnumerator LoadPost() {
 
-        WWW www = new WWW(feedUrl);
+        using WWW www = new WWW(feedUrl);
 
 
         yield return www;

@@ -303,7 +303,7 @@ namespace UnityEngine
         }
     }
 
-    public class AndroidJavaObject
+    public class AndroidJavaObject : IDisposable
     {
         readonly string className;
 
@@ -315,6 +315,10 @@ namespace UnityEngine
         public override string ToString()
         {
             return className;
+        }
+
+        public void Dispose()
+        {
         }
     }
 

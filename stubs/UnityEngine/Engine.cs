@@ -98,7 +98,7 @@ namespace UnityEngine
                 }
             }
             Resume(c => c.waitFor is WaitForSeconds ? time >= c.resumeAt
-                : c.waitFor is WWW www ? www.isDone
+                : c.waitFor is WWW www ? www.isDone && c.frame < frameCount
                 : !(c.waitFor is WaitForEndOfFrame) && c.frame < frameCount);
             inEndOfFrame = true;
             Resume(c => c.waitFor is WaitForEndOfFrame);

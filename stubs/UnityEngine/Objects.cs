@@ -65,15 +65,15 @@ namespace UnityEngine
             return Engine.ActiveObjects().SelectMany(go => go.components).FirstOrDefault(type.IsInstanceOfType);
         }
 
-        public static Object Instantiate(Object original)
+        public static T Instantiate<T>(T original) where T : Object
         {
             if (original == null)
             {
                 throw new ArgumentException("The Object you want to instantiate is null.");
             }
-            GameObject copy = Engine.Copy((GameObject)original);
+            GameObject copy = Engine.Copy((GameObject)(Object)original);
             Engine.Awaken(copy);
-            return copy;
+            return (T)(Object)copy;
         }
     }
 

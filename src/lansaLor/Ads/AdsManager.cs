@@ -352,7 +352,7 @@ namespace lansaLor.Ads
         public void ShowDialogueBox(string _title, string _description, string _btnText = "OK", string _btnAction = "Accept")
         {
 
-                GameObject GC = (GameObject)Instantiate(dialogueBoxPrefab);
+                GameObject GC = Instantiate(dialogueBoxPrefab);
                 // Passing false keeps the prefab's RectTransform layout relative to the canvas
                 // instead of its world position.
                 GC.transform.SetParent(CanvasObj.transform, false);
@@ -362,7 +362,7 @@ namespace lansaLor.Ads
         public void showLoading(string sceneName)
         {
 
-                GameObject GC = (GameObject)Instantiate(loadingPrefab);
+                GameObject GC = Instantiate(loadingPrefab);
                 GC.transform.SetParent(CanvasObj.transform, false);
                 SceneManager.LoadScene(sceneName);
 

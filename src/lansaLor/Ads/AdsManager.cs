@@ -352,18 +352,18 @@ namespace lansaLor.Ads
         public void ShowDialogueBox(string _title, string _description, string _btnText = "OK", string _btnAction = "Accept")
         {
 
-                GameObject GC = Instantiate(dialogueBoxPrefab);
+                GameObject dialogueBox = Instantiate(dialogueBoxPrefab);
                 // Passing false keeps the prefab's RectTransform layout relative to the canvas
                 // instead of its world position.
-                GC.transform.SetParent(CanvasObj.transform, false);
+                dialogueBox.transform.SetParent(CanvasObj.transform, false);
 
         }
 
         public void showLoading(string sceneName)
         {
 
-                GameObject GC = Instantiate(loadingPrefab);
-                GC.transform.SetParent(CanvasObj.transform, false);
+                GameObject loadingScreen = Instantiate(loadingPrefab);
+                loadingScreen.transform.SetParent(CanvasObj.transform, false);
                 SceneManager.LoadScene(sceneName);
 
         }

@@ -6,7 +6,7 @@ public class PopulateInappButton : MonoBehaviour {
 	void Start () {
         // Needs an object tagged Purchaser in the scene when this starts. FindWithTag returns null
         // when there is none.
-        UnityEngine.GameObject.FindWithTag("Purchaser").SendMessage("showButton");
+        GameObject.FindWithTag("Purchaser").SendMessage("showButton");
 	}
 	
 }

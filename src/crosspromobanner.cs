@@ -49,9 +49,9 @@ public class crosspromobanner : MonoBehaviour
 
         public int bit;
 
-        public string pakagenname = System.String.Empty;
+        public string pakagenname = string.Empty;
 
-        public string url = System.String.Empty;
+        public string url = string.Empty;
     }
 
 

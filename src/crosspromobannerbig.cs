@@ -82,9 +82,9 @@ public class crosspromobannerbig : MonoBehaviour
 
         public int bit;
 
-        public string pakagenname = System.String.Empty;
+        public string pakagenname = string.Empty;
 
-        public string url = System.String.Empty;
+        public string url = string.Empty;
     }
 
 

@@ -25,12 +25,10 @@ public class crosspromo : MonoBehaviour
     /// </summary>
     public void LogEvent(string name){
 
-        string message = name;
-
         using var pluginClass = new AndroidJavaClass("network.cusomeads.com.customads.AndrodiUnityBrigde");
         using var activityClass = new AndroidJavaClass("com.unity3d.player.UnityPlayer");
         using var activityContext = activityClass.GetStatic<AndroidJavaObject>("currentActivity");
-        pluginClass.CallStatic("LogEvent", activityContext, message);
+        pluginClass.CallStatic("LogEvent", activityContext, name);
 
 
 

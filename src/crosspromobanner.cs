@@ -87,9 +87,7 @@ public class crosspromobanner : MonoBehaviour
             Application.OpenURL("https://play.google.com/store/apps/details?id="+model.pakagenname);
         }
 
-        crosspromo p = new crosspromo();
-
-        p.LogEvent("visit app from banner");
+        new crosspromo().LogEvent("visit app from banner");
     }
 
 }

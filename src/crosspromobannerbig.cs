@@ -117,8 +117,6 @@ public class crosspromobannerbig : MonoBehaviour
             Application.OpenURL("https://play.google.com/store/apps/details?id="+model.pakagenname);
         }
 
-        crosspromo p = new crosspromo();
-
-        p.LogEvent("visit app from big banner");
+        new crosspromo().LogEvent("visit app from big banner");
     }
 }

@@ -9,9 +9,7 @@ public class crosspromostart : MonoBehaviour
     void Start()
     {
 
-        crosspromo p = new crosspromo();
-
-        p.DisplayAds();
+        new crosspromo().DisplayAds();
         
     }
 

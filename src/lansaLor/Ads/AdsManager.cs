@@ -435,8 +435,7 @@ namespace lansaLor.Ads
         public void StartUnityAds()
         {
 
-            string gameId = null;
-            gameId = UnityAds_ID;
+            string gameId = UnityAds_ID;
 
 
             // A null or empty ID is logged as an error and nothing else happens.

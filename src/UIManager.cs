@@ -109,10 +109,10 @@ public class UIManager : MonoBehaviour
     }
     /// <summary>
     /// Types the message one character at a time into DescriptionTxt, then fills in the level
-    /// number and reward. isLocked is passed straight to GameStartPanel, so true shows the start
+    /// number and reward. isUnlocked is passed straight to GameStartPanel, so true shows the start
     /// panel and false keeps it hidden.
     /// </summary>
-    IEnumerator typeMyMessage(string _message,bool isLocked)
+    IEnumerator typeMyMessage(string _message,bool isUnlocked)
     {
 
         // All three fields are cleared and the start panel is hidden, so a retyped message never
@@ -136,7 +136,7 @@ public class UIManager : MonoBehaviour
         // The reward is looked up from currentLevel, not from the message. That is why every
         // caller sets currentLevel before starting this coroutine.
         RewardTxt.text = GameData.Instance.getSelectedLevel(0, currentLevel).getReward().ToString();
-        GameStartPanel.SetActive(isLocked);
+        GameStartPanel.SetActive(isUnlocked);
         // This also stops every other coroutine running on this component.
         StopAllCoroutines();
     }
